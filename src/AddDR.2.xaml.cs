@@ -1,15 +1,9 @@
 using System;
-using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Plugin.MtAdmob;
-using Plugin.MtAdmob.Interface;
-using PCLStorage;
-using PCLStorage.Exceptions;
 
 namespace ShiftingApp
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AddDR : ContentPage
     {
         CustomEntry tb_name;
@@ -31,12 +25,6 @@ namespace ShiftingApp
         static readonly Color TextDark = Color.FromHex("#E7E7E7");
         static readonly Color FrameLight = Color.FromHex("#e7e7e7");
         static readonly Color FrameDark = Color.FromHex("#2a3756");
-
-        public AddDR()
-        {
-            SetValue(Shell.NavBarIsVisibleProperty, false);
-            InitializeComponent();
-        }
 
         #region Layout
         /// <summary>
@@ -199,10 +187,6 @@ namespace ShiftingApp
             return frame;
         }
 
-        /// <summary>
-        /// styleId must end in the frame's animation number, because Create_Tapped parses its last
-        /// character.
-        /// </summary>
         Frame CreateAnimationFrame(string styleId, string lightIcon, string darkIcon, Thickness iconMargin, Label label, LayoutOptions rowOptions, EventHandler tapped)
         {
             var icon = new Image
@@ -269,179 +253,6 @@ namespace ShiftingApp
             var tap = new TapGestureRecognizer();
             tap.Tapped += tapped;
             view.GestureRecognizers.Add(tap);
-        }
-        #endregion
-
-        #region Animation
-        void ResetAnimationViews()
-        {
-
-            // Resource keys are looked up on each call, so "Gray100", "Gray200" and "Primary" must
-            // exist in the application resources.
-            f_11.BackgroundColor = (Color)Application.Current.Resources["Gray100"];
-            f_12.BackgroundColor = (Color)Application.Current.Resources["Gray100"];
-            f_13.BackgroundColor = (Color)Application.Current.Resources["Gray100"];
-            f_14.BackgroundColor = (Color)Application.Current.Resources["Gray100"];
-            f_15.BackgroundColor = (Color)Application.Current.Resources["Gray100"];
-        }
-        async void Animation1_Tapped(System.Object sender, System.EventArgs e)
-        {
-            // Clearing all five frames first leaves at most one frame highlighted, which
-            // Create_Tapped relies on.
-            ResetAnimationViews();
-            f_11.BackgroundColor = (Color)Application.Current.Resources["Gray200"];
-
-            // After 200 ms, the frame reverts only if it is still highlighted. A later tap on
-            // another frame will already have reset this one.
-            await Task.Delay(200);
-            if (f_11.BackgroundColor == (Color)Application.Current.Resources["Gray200"])
-            {
-                f_11.BackgroundColor = (Color)Application.Current.Resources["Gray100"];
-            }
-
-
-        }
-
-        async void Animation2_Tapped(System.Object sender, System.EventArgs e)
-        {
-            ResetAnimationViews();
-            f_12.BackgroundColor = (Color)Application.Current.Resources["Gray200"];
-
-            await Task.Delay(200);
-            if (f_12.BackgroundColor == (Color)Application.Current.Resources["Gray200"])
-            {
-                f_12.BackgroundColor = (Color)Application.Current.Resources["Gray100"];
-            }
-
-
-        }
-        async void Animation3_Tapped(System.Object sender, System.EventArgs e)
-        {
-            ResetAnimationViews();
-            f_13.BackgroundColor = (Color)Application.Current.Resources["Gray200"];
-
-            await Task.Delay(200);
-            if (f_13.BackgroundColor == (Color)Application.Current.Resources["Gray200"])
-            {
-                f_13.BackgroundColor = (Color)Application.Current.Resources["Gray100"];
-            }
-
-        }
-
-        async void Animation4_Tapped(System.Object sender, System.EventArgs e)
-        {
-            ResetAnimationViews();
-            f_14.BackgroundColor = (Color)Application.Current.Resources["Gray200"];
-
-            await Task.Delay(200);
-            if (f_14.BackgroundColor == (Color)Application.Current.Resources["Gray200"])
-            {
-                f_14.BackgroundColor = (Color)Application.Current.Resources["Gray100"];
-            }
-
-        }
-
-        async void Animation5_Tapped(System.Object sender, System.EventArgs e)
-        {
-            ResetAnimationViews();
-            f_15.BackgroundColor = (Color)Application.Current.Resources["Gray200"];
-
-            await Task.Delay(200);
-            if (f_15.BackgroundColor == (Color)Application.Current.Resources["Gray200"])
-            {
-                f_15.BackgroundColor = (Color)Application.Current.Resources["Gray100"];
-            }
-        }
-        #endregion
-
-        void Create_Tapped(System.Object sender, System.EventArgs e)
-        {
-            //Animation file
-            string[] animation_list = { "InternalRotation", "InternalBubblesRotation", "SideShiftingRotation", "ExperimentalRotation", "ShiftedEffects" };
-            string animation_selected = null;
-
-            foreach (Frame display in new Frame[] { f_11, f_12, f_13, f_14, f_15 })
-            {
-                // A frame counts as chosen only while its background equals the "Gray200"
-                // resource. If no frame matches, animation_selected stays null. If several match,
-                // the last one in the array wins.
-                if (display.BackgroundColor == (Color)Application.Current.Resources["Gray200"])
-                {
-                    // The frame's StyleId ends in its number, so "f_13" gives 3, index 2,
-                    // "SideShiftingRotation". This holds only while every animation frame has a
-                    // one-digit suffix from 1 to 5 matching the order of animation_list.
-                    animation_selected = animation_list[Int32.Parse(display.StyleId.Substring(display.StyleId.Length - 1)) - 1];
-                }
-            }
-
-            //Picture for Display
-            string Icon_selected = null;
-
-            // Selection is read back from the background colour set by the Icon*_Tapped handlers,
-            // so those handlers and this test must use the same resource key.
-            foreach (Frame display in new Frame[] { f_21, f_22, f_23, f_24 })
-            {
-                if (display.BackgroundColor == (Color)Application.Current.Resources["Primary"])
-                {
-                    // This stores the highlighted frame's colour as hex text, not which icon was
-                    // picked. It stays null when no icon frame has the "Primary" background.
-                    Icon_selected = display.BackgroundColor.ToHex();
-                }
-            }
-
-            IFolder folder = PCLStorage.FileSystem.Current.LocalStorage;
-            // Result blocks the UI thread until the folder exists. OpenIfExists reuses the folder
-            // on later creates instead of failing.
-            folder = folder.CreateFolderAsync("DR Files", CreationCollisionOption.OpenIfExists).Result;
-
-            CreateDRFile(folder, tb_name.Text, tb_displayedname.Text, animation_selected, Icon_selected, false);
-
-            // The interstitial is requested before navigation starts. PushAsync is not awaited, so
-            // this handler returns before the home page appears.
-            CrossMtAdmob.Current.ShowInterstitial();
-            Navigation.PushAsync(new HomePage());
-        }
-
-        void back_Tapped(System.Object sender, System.EventArgs e)
-        {
-            // The "///" prefix makes this an absolute Shell route, which replaces the navigation
-            // stack instead of pushing onto it.
-            Shell.Current.GoToAsync("///HomeRoute");
-        }
-
-
-        #region Icons
-        void ResetIconViews()
-        {
-
-            f_21.BackgroundColor = (Color)Application.Current.Resources["Gray100"];
-            f_22.BackgroundColor = (Color)Application.Current.Resources["Gray100"];
-            f_23.BackgroundColor = (Color)Application.Current.Resources["Gray100"];
-            f_24.BackgroundColor = (Color)Application.Current.Resources["Gray100"];
-        }
-
-        void Icon1_Tapped(System.Object sender, System.EventArgs e)
-        {
-            // Clearing first keeps at most one icon frame in "Primary" at a time.
-            ResetIconViews();
-            f_21.BackgroundColor = (Color)Application.Current.Resources["Primary"];
-        }
-        void Icon2_Tapped(System.Object sender, System.EventArgs e)
-        {
-            ResetIconViews();
-            f_22.BackgroundColor = (Color)Application.Current.Resources["Primary"];
-        }
-
-        void Icon3_Tapped(System.Object sender, System.EventArgs e)
-        {
-            ResetIconViews();
-            f_23.BackgroundColor = (Color)Application.Current.Resources["Primary"];
-        }
-
-        void Icon4_Tapped(System.Object sender, System.EventArgs e)
-        {
-            ResetIconViews();
-            f_24.BackgroundColor = (Color)Application.Current.Resources["Primary"];
         }
         #endregion
     }

@@ -1,10 +1,9 @@
-using DR;
 using ShiftingApp.Views;
 using System;
 using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Animation = DR.Animation;
+using Animation = ShiftingApp.DR.Animation;
 
 namespace ShiftingApp
 {
@@ -16,10 +15,11 @@ namespace ShiftingApp
         /// is null.
         /// </summary>
         Animation? _selectedAnimation;
-        Icon? _selectedIcon;
+        DR.Icon? _selectedIcon;
 
         public AddDR()
         {
+            SetValue(Shell.NavBarIsVisibleProperty, false);
             InitializeComponent();
             NavigationPage.SetHasNavigationBar(this, false);
         }
@@ -67,7 +67,7 @@ namespace ShiftingApp
                 }
                 // The casts cannot fail here because isEverythingValid is only true when both
                 // selections are non-null.
-                DR.DR dr = new DR.DR(name, (Animation)_selectedAnimation, displayedName, (Icon)_selectedIcon);
+                DR dr = new DR(name, (Animation)_selectedAnimation, displayedName, (DR.Icon)_selectedIcon);
                 // Not awaited, so the entry is added to the list and the page closes without
                 // waiting for the save to finish.
                 Save.SaveDRAsync(dr);
@@ -118,25 +118,25 @@ namespace ShiftingApp
 
         private void Icon1_Tapped(object sender, EventArgs e)
         {
-            _selectedIcon = Icon.Snake;
+            _selectedIcon = DR.Icon.Snake;
             ChangeColorOfSelectedIcons();
             f_21.Opacity = 1;
         }
         private void Icon2_Tapped(object sender, EventArgs e)
         {
-            _selectedIcon = Icon.Wings;
+            _selectedIcon = DR.Icon.Wings;
             ChangeColorOfSelectedIcons();
             f_22.Opacity = 1;
         }
         private void Icon3_Tapped(object sender, EventArgs e)
         {
-            _selectedIcon = Icon.Hammer;
+            _selectedIcon = DR.Icon.Hammer;
             ChangeColorOfSelectedIcons();
             f_23.Opacity = 1;
         }
         private void Icon4_Tapped(object sender, EventArgs e)
         {
-            _selectedIcon = Icon.ShiftingSymbol;
+            _selectedIcon = DR.Icon.ShiftingSymbol;
             ChangeColorOfSelectedIcons();
             f_24.Opacity = 1;
         }

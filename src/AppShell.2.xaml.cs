@@ -6,13 +6,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace ShiftingApp {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class AppShell : Shell {
-		public AppShell()
-		{
-			InitializeComponent();
-		}
-
 		private void InitializeComponent()
 		{
 			var darkBlue = Color.FromHex("#12122e");
@@ -109,6 +103,18 @@ namespace ShiftingApp {
 			return menuItem;
 		}
 
+		private object CreateFlyoutFooter() => new SocialsFooterTemplate(this).LoadDataTemplate();
+
+		private object CreateMenuItemView1() => new q { root = this }.LoadDataTemplate();
+
+		private object CreateMenuItemView2() => CreateItemTemplate().CreateContent();
+
+		private object CreateMenuItemView4() => new InformationTemplateLoader { root = this }.LoadDataTemplate();
+
+		private object CreateMenuItemView5() => CreateTemplatesHeaderTemplate().CreateContent();
+
+		private object CreateMenuItemView7() => LoadDataTemplate().CreateContent();
+
 		private static void AddThemeSetter(IList<Setter> setters, BindableProperty property, Color light, Color dark)
 		{
 			// The setter is created before its value so it can itself be passed as the binding's
@@ -148,46 +154,6 @@ namespace ShiftingApp {
 			{
 				return serviceType == typeof(IProvideValueTarget) ? this : null;
 			}
-		}
-
-		/// <summary>
-		/// Opens the flyout and pushes a new MainPage modally on top of the application's main
-		/// page; the push is not awaited.
-		/// </summary>
-		private void Home_Clicked(object sender, EventArgs e)
-		{
-			Xamarin.Forms.Shell.Current.FlyoutIsPresented = true;
-			Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(new MainPage());
-		}
-
-		private void Name_Clicked(object sender, EventArgs e)
-		{
-			Xamarin.Forms.Shell.Current.FlyoutIsPresented = true;
-			Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(new ChangePatternNamePage());
-		}
-
-		private void Save_Clicked(object sender, EventArgs e)
-		{
-			Xamarin.Forms.Shell.Current.FlyoutIsPresented = true;
-			Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(new SavedSessions1Page());
-		}
-
-		private void Calendar_Clicked(object sender, EventArgs e)
-		{
-			Xamarin.Forms.Shell.Current.FlyoutIsPresented = true;
-			Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(new DailyAttendance());
-		}
-
-		private void Timer_Clicked(object sender, EventArgs e)
-		{
-			Xamarin.Forms.Shell.Current.FlyoutIsPresented = true;
-			Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(new MainTimer());
-		}
-
-		private void Info_Clicked(object sender, EventArgs e)
-		{
-			Xamarin.Forms.Shell.Current.FlyoutIsPresented = true;
-			Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(new InformationPage());
 		}
 	}
 }

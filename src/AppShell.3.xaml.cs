@@ -64,7 +64,7 @@ namespace ShiftingApp
             }
         }
 
-        private sealed partial class r
+        private sealed partial class q
         {
             internal object[] parentValues;
             internal AppShell root;

@@ -5,11 +5,6 @@ namespace ShiftingApp
 {
     public partial class AppShell : Shell
     {
-        public AppShell()
-        {
-            InitializeComponent();
-        }
-
         // Item layout: a title row followed by a thin separator line
         static DataTemplate CreateItemTemplate()
         {

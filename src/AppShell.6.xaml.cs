@@ -5,14 +5,8 @@ using Xamarin.Forms.Xaml;
 namespace ShiftingApp
 {
     [XamlFilePath("AppShell.xaml")]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class AppShell : Shell
     {
-        public AppShell()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds a fresh layout each time the template is instantiated, so every row gets its own
         /// recognizer and label; nothing is shared between rows.

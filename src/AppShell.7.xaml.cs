@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ShiftingApp
 {
-    [XamlFilePath("AppShell.xaml")]
     public partial class AppShell : Shell
     {
         /// <summary>

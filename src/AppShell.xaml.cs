@@ -36,8 +36,6 @@ namespace ShiftingApp
             // Binding to itself lets the shell XAML bind directly to User, Name and IsOwned.
             this.BindingContext = this;
 
-            Routing.RegisterRoute(nameof(ItemDetailPage), typeof(ItemDetailPage));
-            Routing.RegisterRoute(nameof(NewItemPage), typeof(NewItemPage));
             Routing.RegisterRoute(nameof(AboutPage), typeof(AboutPage));
             Routing.RegisterRoute(nameof(AddDR), typeof(AddDR));
             Routing.RegisterRoute(nameof(DRPage), typeof(DRPage));

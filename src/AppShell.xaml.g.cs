@@ -40,8 +40,8 @@ namespace ShiftingApp {
             }
         }
         
-        private sealed partial class TemplateLoader {
-            public TemplateLoader()
+        private sealed partial class InformationTemplateLoader {
+            public InformationTemplateLoader()
             {}
             internal object[] parentValues;
             internal AppShell root;

@@ -5,6 +5,10 @@ namespace ShiftingApp {
 
 
     public partial class DRPage : ContentPage {
+        private Image i_icon;
+        private Label l_name;
+        private Label l_displayname;
+        private Image i_script;
 
         private void InitializeComponent() {
             var backgroundLight = Color.White;

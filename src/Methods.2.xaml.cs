@@ -5,6 +5,10 @@ namespace ShiftingApp
 {
     public partial class Methods : ContentPage
     {
+        MarcTron.Plugin.Controls.MTAdView informationAd;
+        MarcTron.Plugin.Controls.MTAdView informationAd2;
+        MarcTron.Plugin.Controls.MTAdView informationAd3;
+
         /// <summary>
         /// Builds the page top to bottom; child add order is the on-screen order.
         /// </summary>

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using PCLStorage;
 using System.IO.Compression;
 using Xamarin.Essentials;
 

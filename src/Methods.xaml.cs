@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ShiftingApp
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Methods : ContentPage
     {
         public Methods()

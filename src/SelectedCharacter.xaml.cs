@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 namespace ShiftingApp
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("SelectedCharacter.xaml")]
     [QueryProperty("Name", "name")]
     public partial class SelectedCharacter : ContentPage
     {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Xamarin.Forms;
-using ShiftingApp.Models;
 using ShiftingApp.Services;
 
 namespace ShiftingApp.Views
@@ -11,13 +10,6 @@ namespace ShiftingApp.Views
     [DesignTimeVisible(false)]
     public partial class AboutPage : ContentPage
     {
-        public AboutPage()
-        {
-            InitializeComponent();
-            // The close button's top margin comes from a per-platform value.
-            btn_Close.Margin = new Thickness(0, Sizes.DevicePlatform.Platform().TopMargin, 0, 0);
-        }
-
         public bool IsModal { get; set; } = false;
 
         async void CloseButton_Clicked(object sender, EventArgs e)
