@@ -15,7 +15,7 @@ namespace ShiftingApp {
             // ads already sees them.
             AdmobService.OnInitializeCompleted(); // AdMob initialize 
 
-            MainPage = new AppShell();
+            MainPage = new LoginPage();
         }
 
         protected override void OnStart()
