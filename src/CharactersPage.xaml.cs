@@ -43,6 +43,7 @@ namespace ShiftingApp
         }
         private void Back_Tapped(object sender, EventArgs e)
         {
+            Navigation.PopAsync();
         }
         private void AddCharacter_Tapped(object sender, EventArgs e)
         {

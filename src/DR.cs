@@ -85,9 +85,10 @@ namespace ShiftingApp
         [XmlElement]
         public List<DesiredScenario> desiredScenarios { get; set; }
         /// <summary>
-        /// An empty constructor for the XML serializer.
+        /// An empty constructor for the XML serializer. The characters list is not saved, so it
+        /// starts empty here.
         /// </summary>
-        public DR() { }
+        public DR() { characters = new List<Character>(); }
 
         /// <summary>
         /// Create the <c>DR</c> with a specific constructor.
@@ -107,9 +108,7 @@ namespace ShiftingApp
             SelectedAnimation = animation;
             DisplayedName = displayed;
             DisplayedIcon = icon;
-            // Every list starts empty rather than null, so callers can add entries at once. The
-            // parameterless constructor leaves all three lists null until the XML serializer fills
-            // them.
+            // Every list starts empty rather than null, so callers can add entries at once.
             diarys = new List<Diary>();
             characters = new List<Character>();
             desiredScenarios = new List<DesiredScenario>();
@@ -133,8 +132,7 @@ namespace ShiftingApp
             DisplayedName = displayed;
             DisplayedIcon = icon;
             diarys = new List<Diary>();
-            // The characters list is marked XmlIgnore, so it is never saved and comes back null
-            // after a DR is deserialized.
+            // The characters list is marked XmlIgnore, so it is never saved.
             characters = new List<Character>();
             desiredScenarios = new List<DesiredScenario>();
         }

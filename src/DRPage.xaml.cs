@@ -133,7 +133,7 @@ namespace ShiftingApp
                     // Set before PopAsync, because popping runs OnDisappearing, and that checks
                     // this flag to skip saving.
                     DR.deleted = true;
-                    await Save.SaveExistingDRsAsync(DataContainer.DRs);
+                    await Save.SaveExistingDRsAsync(DRList.ToList());
                     await Navigation.PopAsync();
 
                 }
