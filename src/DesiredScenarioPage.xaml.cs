@@ -104,14 +104,13 @@ namespace ShiftingApp
         {            
             List<DesiredScenario> l = new List<DesiredScenario>();
 
-            int index = 1;
+            int index = 0;
             // Each scenario is one StackLayout holding a Label and an Entry; only the Entry
             // supplies text.
             foreach (View ee in s_scenarios.Children)
             {
                 if (ee is StackLayout sl) 
                 {
-                    index++;
                     foreach (View v in sl.Children) 
                     {
                         string text = "";
