@@ -169,7 +169,7 @@ namespace ShiftingApp.Host
                     return;
                 case Image image:
                     var name = image.Source is FileImageSource file ? file.File : image.Source == null || image.Source.IsEmpty ? null : "image";
-                    if (name != null) Line(element, indent + name, name);
+                    if (!string.IsNullOrEmpty(name)) Line(element, indent + name, name);
                     return;
                 case MTAdView _:
                     Line(element, indent + "ad", null);

@@ -25,11 +25,12 @@ namespace ShiftingApp.Tests
         }
 
         /// <summary>
-        /// Starts on an empty data folder, as a first run.
+        /// Starts on an empty data folder, as a first run, or on the data an earlier run left.
         /// </summary>
-        public AppRun()
+        public AppRun(bool keepData = false)
         {
-            if (Directory.Exists(DataFolder)) Directory.Delete(DataFolder, true);
+            if (!keepData && Directory.Exists(DataFolder)) Directory.Delete(DataFolder, true);
+            Directory.CreateDirectory(DataFolder);
             DataContainer.DRs.Clear();
             CharactersPage.characterList.Clear();
             Restart();
@@ -57,6 +58,16 @@ namespace ShiftingApp.Tests
             return Take();
         }
 
+        /// <summary>
+        /// Waits, a tenth of a second at a time, until this page is in front.
+        /// </summary>
+        public string WaitFor(string page)
+        {
+            var output = "";
+            for (int i = 0; i < 50 && !Screen.StartsWith("== " + page + " "); i++) output += Run("wait 100");
+            return output;
+        }
+
         string Take()
         {
             var text = output.ToString();
@@ -71,7 +82,8 @@ namespace ShiftingApp.Tests
         public static AppRun AtHome()
         {
             var app = new AppRun();
-            app.Run("wait 1200", "type 1 Alice", "tap Continue", "tap Create without password");
+            app.WaitFor("CreateUsername");
+            app.Run("type 1 Alice", "tap Continue", "tap Create without password");
             return app;
         }
 
