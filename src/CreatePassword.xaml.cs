@@ -25,9 +25,9 @@ namespace ShiftingApp
             var password = tb_password.Text;
             var confirmation = tb_confirmpassword.Text;
             var hint = tb_hint.Text;
-            // Null and empty text are not equal here, so one empty box and one untouched box can
-            // report a mismatch.
-            if(password == confirmation)
+            // An untouched box counts as empty, so a cleared password and an untouched
+            // confirmation match.
+            if((password ?? "") == (confirmation ?? ""))
             {
                 l_fehlermeldung.Text = "";
                 // An empty password skips storage entirely; a hint is then ignored too, because it

@@ -34,7 +34,11 @@ namespace ShiftingApp.Tests
             app.Run("type 1 secret", "type 2 secrte", "tap Set password");
             Assert.Contains("Passwords do not match", app.Screen);
 
-            app.Run("type 1", "type 2", "tap Continue without password");
+            app.Restart();
+            app.WaitFor("CreateUsername");
+            app.Run("type 1 Alice", "tap Continue", "type 1 x", "type 1");
+            Assert.Contains("Continue without password", app.Screen);
+            app.Run("tap Continue without password");
             Assert.StartsWith("== AboutPage", app.Screen);
         }
 
