@@ -153,7 +153,7 @@ namespace ShiftingApp.Host
             switch (element)
             {
                 case Label label:
-                    var text = (label.Text ?? label.FormattedText?.ToString() ?? "").Split('\n')[0];
+                    var text = (label.Text ?? "").Split('\n')[0];
                     if (text.Length > 0) Line(element, indent + text, text);
                     return;
                 case InputView input:
@@ -175,10 +175,10 @@ namespace ShiftingApp.Host
                     Line(element, indent + "ad", null);
                     return;
                 case ListView list:
-                    foreach (var item in Items(list.ItemsSource)) Show(Row(list.ItemTemplate, item, list) is ViewCell cell ? cell.View : null, depth + 1);
+                    foreach (var item in Items(list.ItemsSource)) Show(Row(list.ItemTemplate, item) is ViewCell cell ? cell.View : null, depth + 1);
                     return;
                 case ItemsView items:
-                    foreach (var item in Items(items.ItemsSource)) Show((Element)Row(items.ItemTemplate, item, items), depth + 1);
+                    foreach (var item in Items(items.ItemsSource)) Show((Element)Row(items.ItemTemplate, item), depth + 1);
                     return;
             }
             foreach (var child in ((IElementController)element).LogicalChildren.ToList()) Show(child, element is Layout ? depth + 1 : depth);
@@ -186,9 +186,9 @@ namespace ShiftingApp.Host
 
         static IEnumerable<object> Items(IEnumerable source) => source?.Cast<object>().ToList() ?? new List<object>();
 
-        static object Row(DataTemplate template, object item, Element parent)
+        static object Row(DataTemplate template, object item)
         {
-            var content = (template is DataTemplateSelector selector ? selector.SelectTemplate(item, parent) : template)?.CreateContent();
+            var content = template?.CreateContent();
             if (content is BindableObject bindable) bindable.BindingContext = item;
             return content;
         }

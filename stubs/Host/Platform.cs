@@ -32,17 +32,6 @@ namespace ShiftingApp.Host
 
         public override void Post(SendOrPostCallback d, object state) => Post(() => d(state));
 
-        public override void Send(SendOrPostCallback d, object state)
-        {
-            if (Thread.CurrentThread == Thread) d(state);
-            else
-            {
-                using var done = new ManualResetEventSlim();
-                Post(() => { d(state); done.Set(); });
-                done.Wait();
-            }
-        }
-
         /// <summary>
         /// Runs posted work for the given time, or, with idle set, until nothing has come for that
         /// time.

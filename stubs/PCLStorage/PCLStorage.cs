@@ -102,8 +102,6 @@ namespace PCLStorage
             return Task.CompletedTask;
         }
 
-        public Task<Stream> OpenAsync(FileAccess fileAccess) => Task.FromResult<Stream>(fileAccess == FileAccess.Read
-            ? File.OpenRead(path)
-            : new FileStream(path, FileMode.Open, System.IO.FileAccess.ReadWrite));
+        public Task<Stream> OpenAsync(FileAccess fileAccess) => Task.FromResult<Stream>(new FileStream(path, FileMode.Open, System.IO.FileAccess.ReadWrite));
     }
 }
