@@ -16,6 +16,7 @@ namespace ShiftingApp.Host
     {
         MainThread main;
         Page shown;
+        Shell flyoutShell;
         View flyoutHeader, flyoutFooter;
         List<(View view, Element item)> flyoutRows;
         readonly List<(Element element, string text)> visible = new List<(Element, string)>();
@@ -68,7 +69,7 @@ namespace ShiftingApp.Host
                     case "flyout": Shell.Current.FlyoutIsPresented = true; break;
                     case "go": Shell.Current.GoToAsync(words[1]); break;
                     case "wait": main.Pump(int.Parse(words[1])); break;
-                    default: Console.WriteLine("commands: tap TEXT, doubletap TEXT, type N TEXT, toggle N, back, flyout, go ROUTE, wait MS, quit"); break;
+                    default: Console.WriteLine("commands: tap TEXT [#N], doubletap TEXT [#N], type N TEXT, toggle N, back, flyout, go ROUTE, wait MS, quit"); break;
                 }
             Settle();
             return true;
@@ -119,8 +120,9 @@ namespace ShiftingApp.Host
             var theme = Application.Current.RequestedTheme;
             if (Application.Current.MainPage is Shell shell && shell.FlyoutIsPresented)
             {
-                if (flyoutRows == null)
+                if (flyoutShell != shell)
                 {
+                    flyoutShell = shell;
                     flyoutHeader = (View)shell.FlyoutHeaderTemplate?.CreateContent();
                     flyoutFooter = (View)shell.FlyoutFooterTemplate?.CreateContent();
                     flyoutRows = shell.Items.Select(item => (RowView(item), (Element)item)).Where(r => r.Item1 != null).ToList();
@@ -132,7 +134,6 @@ namespace ShiftingApp.Host
             }
             else
             {
-                flyoutRows = null;
                 Console.WriteLine($"== {shown.GetType().Name} ({theme}) ==");
                 Show(shown, 0);
             }
@@ -200,13 +201,19 @@ namespace ShiftingApp.Host
         }
 
         /// <summary>
-        /// Taps the visible element with this text, else the first whose text starts with it: the
-        /// nearest recognizer with that many taps, itself or an ancestor's, gets it; a button is
-        /// clicked; a flyout row without a recognizer of its own activates its menu item.
+        /// Taps the Nth visible element (after " #N", else the first) with this text, exact matches
+        /// before those whose text only starts with it: the nearest recognizer with that many taps,
+        /// itself or an ancestor's, gets it; a button is clicked; a flyout row without a recognizer
+        /// of its own activates its menu item.
         /// </summary>
         void Tap(string text, int taps)
         {
-            var target = visible.FirstOrDefault(v => v.text == text).element ?? visible.FirstOrDefault(v => v.text != null && v.text.StartsWith(text)).element;
+            var n = 1;
+            var mark = text.LastIndexOf(" #");
+            if (mark >= 0 && int.TryParse(text.Substring(mark + 2), out n)) text = text.Substring(0, mark);
+            else n = 1;
+            var target = visible.Where(v => v.text == text).Concat(visible.Where(v => v.text != null && v.text != text && v.text.StartsWith(text)))
+                .Select(v => v.element).Skip(n - 1).FirstOrDefault();
             if (target == null)
             {
                 Console.WriteLine("nothing to tap: " + text);

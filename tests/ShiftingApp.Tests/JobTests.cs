@@ -81,10 +81,10 @@ namespace ShiftingApp.Tests
             var output = app.Run("tap +", "tap Create");
             Assert.Contains("toast: No animation is selected\ntoast: No icon is selected\ntoast: Name invalid\ntoast: Display name invalid\n", output);
 
-            app.Run("type 1 Hogwarts", "tap Mystic Falls", "type 2 Witch life", "tap Jedi_icon_light.png", "tap Create");
+            app.Run("type 1 Hogwarts", "tap Mystic Falls", "type 2 Witch life", "tap ThorsHammer_icon_light.png #2", "tap Create");
             Assert.StartsWith("== AboutPage", app.Screen);
             Assert.Contains("Hogwarts", app.Screen);
-            Assert.Contains("<DR Name=\"Hogwarts\" DisplayedName=\"Witch life\" SelectedAnimation=\"MysticFalls\" DisplayedIcon=\"Wings\"", app.DRsXml);
+            Assert.Contains("<DR Name=\"Hogwarts\" DisplayedName=\"Witch life\" SelectedAnimation=\"MysticFalls\" DisplayedIcon=\"Hammer\"", app.DRsXml);
 
             output = app.Run("tap +", "type 1 Hogwarts", "tap Mystic Falls", "type 2 Other", "tap Jedi_icon_light.png", "tap Create");
             Assert.Contains("toast: A DR with this name already exists", output);
@@ -202,6 +202,8 @@ namespace ShiftingApp.Tests
             Assert.Contains("browser: https://www.instagram.com/example_account/", output);
             Assert.Contains("browser: https://www.tiktok.com/@example_account?", output);
 
+            app.Run("tap Home", "flyout");
+            Assert.Matches(@"== Flyout \(Dark\)(.*\n)*\s*<1> on\n", app.Screen);
             app.Run("tap Name", "type 1 Bob", "tap Continue");
             Assert.Matches(@"== AboutPage.*\n.*\n\s*Bob\n", app.Screen);
 
