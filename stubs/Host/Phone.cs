@@ -208,10 +208,9 @@ namespace ShiftingApp.Host
         /// </summary>
         void Tap(string text, int taps)
         {
-            var n = 1;
             var mark = text.LastIndexOf(" #");
-            if (mark >= 0 && int.TryParse(text.Substring(mark + 2), out n)) text = text.Substring(0, mark);
-            else n = 1;
+            if (mark < 0 || !int.TryParse(text.Substring(mark + 2), out var n)) n = 1;
+            else text = text.Substring(0, mark);
             var target = visible.Where(v => v.text == text).Concat(visible.Where(v => v.text != null && v.text != text && v.text.StartsWith(text)))
                 .Select(v => v.element).Skip(n - 1).FirstOrDefault();
             if (target == null)
