@@ -10,7 +10,7 @@ namespace ShiftingApp
         //The User can see password hint after 3 failed Attempts
         int wrongPasswordCount = 0;
 
-        //Double taps on the "Password:" label to goto main Page
+        //Double taps on the "Password:" label go to the main Page, with the right password only
         int secretPasswordCount = 0;
         public InputPassword()
         {
@@ -41,7 +41,7 @@ namespace ShiftingApp
             }
             else
             {
-                if (wrongPasswordCount < 3)
+                if (wrongPasswordCount < 2)
                 {
                     wrongPasswordCount++;
                 }
@@ -58,7 +58,7 @@ namespace ShiftingApp
 
         void SecretPassword_Tapped(object sender, EventArgs e)
         {
-            if (secretPasswordCount == 50)
+            if (secretPasswordCount >= 50 && tb_password.Text == User.Password)
             {
                 Application.Current.MainPage = new AppShell();
             }
