@@ -30,7 +30,16 @@ namespace ShiftingApp
             var b = new FileStream(filename, FileMode.OpenOrCreate);
             b.Dispose();
             existingDRs.Add(newlyCreatedDR);
-            existingDRs.AddRange(await LoadDRs());
+            try
+            {
+                existingDRs.AddRange(await LoadDRs());
+            }
+            catch (Exception)
+            {
+                // An unreadable file is kept as it is rather than rewritten with this DR alone.
+                DependencyService.Get<IMessage>().ShortAlert("Could not save DR!");
+                return;
+            }
             // The new record comes first, so GroupBy keeps it over any saved record with the same
             // Name; groups are then dropped if that first entry is marked deleted.
             existingDRs = existingDRs.GroupBy(x => x.Name)
@@ -102,7 +111,9 @@ namespace ShiftingApp
                 XmlSerializer serializer = new XmlSerializer(typeof(List<DR>));
                 // FileShare.Write lets another writer open the file while this read is in
                 // progress.
-                Stream reader = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Write);
+                using Stream reader = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Write);
+                // The empty file that the first save creates holds no DRs yet.
+                if (reader.Length == 0) return drs;
                 drs = (List<DR>)serializer.Deserialize(reader);
                 reader.Close();
                 return drs.Where(x => x.deleted == false).ToList();
@@ -111,8 +122,8 @@ namespace ShiftingApp
             {
                 System.Console.WriteLine(e.Message);
                 System.Console.WriteLine();
+                throw;
             }
-            return drs;
         }
 
         public static async Task<List<DR>> LoadDRs()
