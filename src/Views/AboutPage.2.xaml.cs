@@ -23,31 +23,28 @@ namespace ShiftingApp.Views
             DRList = new ObservableCollection<DR>();
             InitializeComponent();
             User.FirstTimeLogin = false;
-            // This catch only sees exceptions thrown while starting the task. A failure inside
-            // LoadDRs stays in the unobserved task, so the permission request never runs for it.
-            try
+            // The load runs on a worker thread without being awaited, so the constructor returns
+            // before any item is added. Items are added to the bound collection on the main
+            // thread, and a failure inside LoadDRs asks for the storage permissions there.
+            Task.Run(async () =>
             {
-                // The load runs on a worker thread without being awaited. Items are added to the
-                // bound collection off the main thread, and the constructor returns before any are
-                // added.
-                Task.Run(async () =>
+                try
                 {
                     foreach (DR dr in await Save.LoadDRs())
                     {
                         if(dr.deleted == false)
                         {
                             Console.WriteLine(dr.Name);
-                            DRList.Add(dr);
+                            Device.BeginInvokeOnMainThread(() => DRList.Add(dr));
                         }
                         
                     }
-                });
-                
-            }
-            catch (Exception)
-            {
-                Save.CheckAndAskForPermissions();
-            } 
+                }
+                catch (Exception)
+                {
+                    Device.BeginInvokeOnMainThread(Save.CheckAndAskForPermissions);
+                } 
+            });
         }
 
         protected override void OnAppearing()
@@ -72,9 +69,12 @@ namespace ShiftingApp.Views
             l_datum.Text = $"it's currently {uhrzeit}, {DateTime.Now.Date.DayOfWeek} the {datum}";
 
 
-            // Repeating Timer for Time and Date
+            // Repeating Timer for Time and Date, one per appearance: it stops once the page
+            // disappears or appears again.
+            var generation = ++timerGeneration;
             Device.StartTimer(new TimeSpan(0, 0, 60), () =>
             {
+                if (generation != timerGeneration) return false;
                 uhrzeit = $"{DateTime.Now:hh:mm tt}";
                 datum = $"{DateTime.Now:MMM d}";
                 Device.BeginInvokeOnMainThread(() =>
@@ -87,6 +87,14 @@ namespace ShiftingApp.Views
                 });
                 return true;
             });
+        }
+
+        int timerGeneration;
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            timerGeneration++;
         }
 
         // Add DR Button
@@ -110,7 +118,7 @@ namespace ShiftingApp.Views
             UnselectAllDRs();
             DRList.First(X => X.Name == labelInFrame.Text).selected = true;
 
-            await Shell.Current.GoToAsync($"{nameof(DRPage)}?name={coolDr.Name}");
+            await Shell.Current.GoToAsync($"{nameof(DRPage)}?name={Uri.EscapeDataString(coolDr.Name)}");
 
         }
 
