@@ -32,8 +32,8 @@ namespace ShiftingApp
             this.stream = stream;
             // FromStream may call this factory each time the picture is shown, so it hands out a
             // fresh copy of the bytes every time; reusing one stream would leave its position at
-            // the end after the first read.
-            this.source = ImageSource.FromStream(() => { return new System.IO.MemoryStream(stream.ToArray()); });
+            // the end after the first read. Without a picked image there is no source.
+            this.source = stream == null ? null : ImageSource.FromStream(() => { return new System.IO.MemoryStream(stream.ToArray()); });
         }
     }
 }

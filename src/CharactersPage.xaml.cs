@@ -130,7 +130,7 @@ namespace ShiftingApp
             // Reads the name from the tapped card's label, so the route carries the text exactly
             // as displayed.
             var l_name = (Label)((Frame)sender).FindByName("l_name");
-            await Shell.Current.GoToAsync("SelectedCharacterPage?name=" + l_name.Text);
+            await Shell.Current.GoToAsync("SelectedCharacterPage?name=" + Uri.EscapeDataString(l_name.Text));
         }
 
     }

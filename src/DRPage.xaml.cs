@@ -72,7 +72,7 @@ namespace ShiftingApp
         private async void Diary_Tapped(object sender, EventArgs e)
         {
             // The diary page gets this entry by passing its name as a query parameter.
-            await Shell.Current.GoToAsync($"DiaryPage?name={DR.Name}");
+            await Shell.Current.GoToAsync($"DiaryPage?name={Uri.EscapeDataString(DR.Name)}");
         }
 
         private async void DesiredRealities_Tapped(object sender, EventArgs e)

@@ -139,7 +139,7 @@ namespace ShiftingApp
             // The cast holds only because the tapped Frame's content is the title Label from the
             // item template.
             Label l = (Label)((Frame)sender).Content;
-            await Shell.Current.GoToAsync($"DiarySelectedPage?name={DR.Name}&title={l.Text}");
+            await Shell.Current.GoToAsync($"DiarySelectedPage?name={Uri.EscapeDataString(DR.Name)}&title={Uri.EscapeDataString(l.Text)}");
         }
     }
 }
