@@ -97,10 +97,9 @@ namespace ShiftingApp {
                     break;
                 default:
                     DependencyService.Get<IMessage>().ShortAlert("No template selected");
-                    break;
+                    return;
             }
-            // Runs after every switch branch, so even the "No template selected" case also shows
-            // "Copied to clipbaord".
+            // Runs after every branch that copied a template.
             DependencyService.Get<IMessage>().ShortAlert("Copied to clipbaord");
         }
         enum Template {HarryPotter, MCU, TVD, StarWars, None}
