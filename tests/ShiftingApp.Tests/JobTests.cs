@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using MarcTron.Plugin;
 using Xunit;
 
@@ -59,6 +60,9 @@ namespace ShiftingApp.Tests
             app.Run("tap Login", "tap Login", "tap Login");
             Assert.Contains("Hint:my pet", app.Screen);
 
+            app.Run(Enumerable.Repeat("doubletap Password:", 51).ToArray());
+            Assert.StartsWith("== InputPassword", app.Screen);
+
             app.Run("type 1 pw", "tap Login");
             Assert.StartsWith("== AboutPage", app.Screen);
         }
@@ -91,6 +95,12 @@ namespace ShiftingApp.Tests
 
             app.Run("tap Back_icon_light.png");
             Assert.StartsWith("== AboutPage", app.Screen);
+
+            File.WriteAllText(Path.Combine(AppRun.DataFolder, "DRs.xml"), "<ArrayOfDR><DR Name=\"Narnia\"");
+            app.Restart();
+            app.WaitFor("AboutPage");
+            Assert.Contains("toast: Could not save DR!", app.Run("tap +", "type 1 Asgard", "tap Mystic Falls", "type 2 Thor life", "tap Jedi_icon_light.png", "tap Create"));
+            Assert.Equal("<ArrayOfDR><DR Name=\"Narnia\"", app.DRsXml);
         }
 
         [Fact]
@@ -154,6 +164,11 @@ namespace ShiftingApp.Tests
 
             app.Run("tap Day one", "type 1 A great day", "back");
             Assert.Contains("<Title>Day one</Title>\n      <Text>A great day</Text>", app.DRsXml);
+
+            app.Run("back", "back", "tap Home_icon_light.png");
+            app.WithDR("Tom & Jerry").Run("tap Tom & Jerry", "tap Diary", "tap +", "type 1 Day=1 & more", "tap Create", "tap Day=1 & more", "type 1 Chase", "back");
+            Assert.Contains("<DR Name=\"Tom &amp; Jerry\" DisplayedName=\"The Tom &amp; Jerry\"", app.DRsXml);
+            Assert.Contains("<Title>Day=1 &amp; more</Title>\n      <Text>Chase</Text>", app.DRsXml);
         }
 
         [Fact]
@@ -182,6 +197,11 @@ namespace ShiftingApp.Tests
             app.Run("tap Luna", "type 1 Dreamy");
             Assert.StartsWith("== SelectedCharacter", app.Screen);
             Assert.Matches(@"image\n\s*Luna\n\s*\[1\] Dreamy", app.Screen);
+
+            app.Run("back", "tap +", "type 1 Tom & Jerry", "tap Create");
+            Assert.Matches(@"image\n\s*Luna\n\s*Tom & Jerry\n", app.Screen);
+            app.Run("tap Tom & Jerry");
+            Assert.Matches(@"== SelectedCharacter.*\n\s*Tom & Jerry\n", app.Screen);
 
             app.Run("back", "tap Back_icon.png");
             Assert.StartsWith("== DRPage", app.Screen);
