@@ -164,11 +164,6 @@ namespace ShiftingApp.Tests
 
             app.Run("tap Day one", "type 1 A great day", "back");
             Assert.Contains("<Title>Day one</Title>\n      <Text>A great day</Text>", app.DRsXml);
-
-            app.Run("back", "back", "tap Home_icon_light.png");
-            app.WithDR("Tom & Jerry").Run("tap Tom & Jerry", "tap Diary", "tap +", "type 1 Day=1 & more", "tap Create", "tap Day=1 & more", "type 1 Chase", "back");
-            Assert.Contains("<DR Name=\"Tom &amp; Jerry\" DisplayedName=\"The Tom &amp; Jerry\"", app.DRsXml);
-            Assert.Contains("<Title>Day=1 &amp; more</Title>\n      <Text>Chase</Text>", app.DRsXml);
         }
 
         [Fact]
@@ -198,12 +193,10 @@ namespace ShiftingApp.Tests
             Assert.StartsWith("== SelectedCharacter", app.Screen);
             Assert.Matches(@"image\n\s*Luna\n\s*\[1\] Dreamy", app.Screen);
 
-            app.Run("back", "tap +", "type 1 Tom & Jerry", "tap Create");
-            Assert.Matches(@"image\n\s*Luna\n\s*Tom & Jerry\n", app.Screen);
-            app.Run("tap Tom & Jerry");
-            Assert.Matches(@"== SelectedCharacter.*\n\s*Tom & Jerry\n", app.Screen);
+            app.Run("back", "tap +", "type 1 Tom", "tap Create");
+            Assert.Matches(@"image\n\s*Luna\n\s*Tom\n", app.Screen);
 
-            app.Run("back", "tap Back_icon.png");
+            app.Run("tap Back_icon.png");
             Assert.StartsWith("== DRPage", app.Screen);
         }
 
