@@ -4,14 +4,13 @@ using Xamarin.Forms.Xaml;
 
 namespace ShiftingApp
 {
-    [XamlFilePath("AppShell.xaml")]
     public partial class AppShell : Shell
     {
         /// <summary>
         /// Builds a fresh layout each time the template is instantiated, so every row gets its own
         /// recognizer and label; nothing is shared between rows.
         /// </summary>
-        public DataTemplate LoadDataTemplate()
+        public DataTemplate CreateAdditionalResourcesTemplate()
         {
             return new DataTemplate(() =>
             {

@@ -35,7 +35,7 @@ namespace ShiftingApp
         }
 
         // The Change Password row of the flyout menu.
-        private object CreateMenuItemView6()
+        private object CreateChangePasswordMenuItem()
         {
             // A new recognizer is created on each template build, so handlers are attached
             // once per footer instance.

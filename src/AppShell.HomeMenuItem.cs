@@ -4,8 +4,10 @@ namespace ShiftingApp
 {
     public partial class AppShell : Shell
     {
-        private sealed partial class q
+        private sealed class HomeTemplateLoader
         {
+            internal AppShell root;
+
             /// <summary>
             /// Builds one menu item view on each call: a vertical stack holding a title-and-icon
             /// row and a 1-unit divider beneath it. Every control gets a light and a dark value, so
@@ -62,12 +64,6 @@ namespace ShiftingApp
 
                 return container;
             }
-        }
-
-        private sealed partial class q
-        {
-            internal object[] parentValues;
-            internal AppShell root;
         }
     }
 }

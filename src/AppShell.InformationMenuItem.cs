@@ -4,7 +4,8 @@ namespace ShiftingApp {
     
     
     public partial class AppShell : global::Xamarin.Forms.Shell {
-        private sealed partial class InformationTemplateLoader {
+        private sealed class InformationTemplateLoader {
+            internal AppShell root;
 
             internal object LoadDataTemplate() {
                 var outerLayout = new StackLayout();
@@ -38,13 +39,6 @@ namespace ShiftingApp {
                 outerLayout.Children.Add(innerLayout);
                 return outerLayout;
             }
-        }
-        
-        private sealed partial class InformationTemplateLoader {
-            public InformationTemplateLoader()
-            {}
-            internal object[] parentValues;
-            internal AppShell root;
         }
     }
 }

@@ -82,13 +82,13 @@ namespace ShiftingApp {
 			aboutItem.Items.Add(aboutTab);
 			Items.Add(aboutItem);
 
-			AddMenuItem(CreateMenuItemView1).Clicked += Home_Clicked;
-			AddMenuItem(CreateMenuItemView2).Clicked += Name_Clicked;
-			AddMenuItem(CreateMenuItemView3);
-			AddMenuItem(CreateMenuItemView4);
-			AddMenuItem(CreateMenuItemView5);
-			AddMenuItem(CreateMenuItemView6).Clicked += Home_Clicked;
-			AddMenuItem(CreateMenuItemView7);
+			AddMenuItem(CreateHomeMenuItem).Clicked += Home_Clicked;
+			AddMenuItem(CreateNameMenuItem).Clicked += Name_Clicked;
+			AddMenuItem(CreateThemeMenuItem);
+			AddMenuItem(CreateInformationMenuItem);
+			AddMenuItem(CreateTemplatesMenuItem);
+			AddMenuItem(CreateChangePasswordMenuItem).Clicked += Home_Clicked;
+			AddMenuItem(CreateAdditionalResourcesMenuItem);
 		}
 
 		/// <summary>
@@ -105,15 +105,15 @@ namespace ShiftingApp {
 
 		private object CreateFlyoutFooter() => new SocialsFooterTemplate(this).LoadDataTemplate();
 
-		private object CreateMenuItemView1() => new q { root = this }.LoadDataTemplate();
+		private object CreateHomeMenuItem() => new HomeTemplateLoader { root = this }.LoadDataTemplate();
 
-		private object CreateMenuItemView2() => CreateItemTemplate().CreateContent();
+		private object CreateNameMenuItem() => CreateNameTemplate().CreateContent();
 
-		private object CreateMenuItemView4() => new InformationTemplateLoader { root = this }.LoadDataTemplate();
+		private object CreateInformationMenuItem() => new InformationTemplateLoader { root = this }.LoadDataTemplate();
 
-		private object CreateMenuItemView5() => CreateTemplatesHeaderTemplate().CreateContent();
+		private object CreateTemplatesMenuItem() => CreateTemplatesTemplate().CreateContent();
 
-		private object CreateMenuItemView7() => LoadDataTemplate().CreateContent();
+		private object CreateAdditionalResourcesMenuItem() => CreateAdditionalResourcesTemplate().CreateContent();
 
 		private static void AddThemeSetter(IList<Setter> setters, BindableProperty property, Color light, Color dark)
 		{

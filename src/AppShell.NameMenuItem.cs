@@ -5,8 +5,8 @@ namespace ShiftingApp
 {
     public partial class AppShell : Shell
     {
-        // Item layout: a title row followed by a thin separator line
-        static DataTemplate CreateItemTemplate()
+        // The Name row of the flyout menu: a title row followed by a thin separator line
+        static DataTemplate CreateNameTemplate()
         {
             // The factory lambda runs once per item, so each item gets its own container, label
             // and separator; views cannot be shared between items.

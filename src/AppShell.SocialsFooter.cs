@@ -125,7 +125,7 @@ namespace ShiftingApp
                 };
                 tiktokImage.SetOnAppTheme<ImageSource>(Image.SourceProperty, "tiktok_light.png", "tiktok_dark.png");
                 var tiktokTap = new TapGestureRecognizer();
-                tiktokTap.Tapped += root.Tikto_tapped;
+                tiktokTap.Tapped += root.Tiktok_tapped;
                 tiktokImage.GestureRecognizers.Add(tiktokTap);
                 iconRow.Children.Add(tiktokImage);
 

@@ -7,10 +7,10 @@ namespace ShiftingApp
     public partial class AppShell : Shell
     {
         /// <summary>
-        /// Builds the header shown above the templates area; colours switch with the device's light
+        /// Builds the Templates row of the flyout menu; colours switch with the device's light
         /// or dark theme through SetAppThemeColor, so no manual theme handling is needed.
         /// </summary>
-        private DataTemplate CreateTemplatesHeaderTemplate()
+        private DataTemplate CreateTemplatesTemplate()
         {
             // The factory runs once per realised header, so each instance gets its own views and
             // its own tap handler subscription.

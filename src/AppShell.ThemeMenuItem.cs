@@ -16,7 +16,7 @@ namespace ShiftingApp
         /// Builds the Theme row of the flyout menu, whose controls recolour themselves for the
         /// light or dark system theme.
         /// </summary>
-        private object CreateMenuItemView3()
+        private object CreateThemeMenuItem()
         {
             var themeLabel = new Label
             {

@@ -192,7 +192,7 @@ namespace ShiftingApp
             social_links("https://www.instagram.com/example_account/");
         }
 
-        void Tikto_tapped(object sender, EventArgs e)
+        void Tiktok_tapped(object sender, EventArgs e)
         {
             social_links("https://www.tiktok.com/@example_account?");
         }
