@@ -40,7 +40,7 @@ namespace ShiftingApp
                 
                 }
                 l_create.Text = "Loading...";
-                l_create.TextColor = Color.FromHex("#d6d5d6");
+                l_create.TextColor = Color.FromHex(DataContainer.lightGray);
                 // Replacing MainPage drops this page from navigation, so the label changes above
                 // are shown only briefly.
                 Application.Current.MainPage = new AppShell();

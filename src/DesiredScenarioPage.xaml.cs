@@ -75,7 +75,7 @@ namespace ShiftingApp
                 TextColor = textColor,
                 BackgroundColor = Color.Transparent,
                 Placeholder = "Scenario",
-                PlaceholderColor = Color.FromHex("#d6d5d6"),
+                PlaceholderColor = Color.FromHex(DataContainer.lightGray),
             };
 
             // The entry reuses the label's 10-unit side margins so that both line up.
@@ -113,11 +113,9 @@ namespace ShiftingApp
                 {
                     foreach (View v in sl.Children) 
                     {
-                        string text = "";
                         if (v is Entry entry)
                         {
-                            text = (v as Entry).Text;
-                            l.Add(new DesiredScenario(text, index));
+                            l.Add(new DesiredScenario(entry.Text, index));
                             index++;
                         }
                     }

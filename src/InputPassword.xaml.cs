@@ -36,7 +36,7 @@ namespace ShiftingApp
             if (tb_password.Text == User.Password)
             {
                 l_login.Text = "Logging in...";
-                l_login.TextColor = Color.FromHex("#d6d5d6");
+                l_login.TextColor = Color.FromHex(DataContainer.lightGray);
                 Application.Current.MainPage = new AppShell();
             }
             else

@@ -27,8 +27,7 @@ namespace ShiftingApp
             List<DR> existingDRs = new List<DR>();
             // Creates an empty file when none exists, so the later delete and rewrite have a path
             // to act on.
-            var b = new FileStream(filename, FileMode.OpenOrCreate);
-            b.Dispose();
+            new FileStream(filename, FileMode.OpenOrCreate).Dispose();
             existingDRs.Add(newlyCreatedDR);
             try
             {
@@ -54,8 +53,7 @@ namespace ShiftingApp
 
         public static async Task SaveExistingDRsAsync(List<DR> existingDRs)
         {
-            var b = new FileStream(filename, FileMode.OpenOrCreate);
-            b.Dispose();
+            new FileStream(filename, FileMode.OpenOrCreate).Dispose();
             // Keeps the first record per Name in list order, then drops deleted ones; for two
             // entries named "A", only the earlier one survives.
             existingDRs = existingDRs.GroupBy(x => x.Name)
@@ -84,14 +82,11 @@ namespace ShiftingApp
 
         static void SerializeDR(List<DR> drs)
         {
-            string filename = Save.filename;
-            List<DR> drsfus = drs;
-
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(List<DR>));
                 Stream writer = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None);
-                serializer.Serialize(writer, drsfus);
+                serializer.Serialize(writer, drs);
                 writer.Close();
             }
             catch (Exception ex)
@@ -104,7 +99,6 @@ namespace ShiftingApp
         static List<DR> DeserializeDRs()
         {
             List<DR> drs = new List<DR>();
-            string filename = Save.filename;
 
             try
             {
