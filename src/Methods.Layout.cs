@@ -121,21 +121,21 @@ namespace ShiftingApp
             informationAd.HeightRequest = 50;
             stackLayout.Children.Add(informationAd);
 
-            var twoth = new StackLayout();
-            twoth.Orientation = StackOrientation.Horizontal;
+            var stackLayoutHeartbeat = new StackLayout();
+            stackLayoutHeartbeat.Orientation = StackOrientation.Horizontal;
             var heartbeat = new Label();
             heartbeat.SetAppThemeColor(Label.TextColorProperty, Color.FromHex("#5e5e5e"), Color.FromHex("#E7E7E7"));
             heartbeat.Text = "HEARTBEAT-METHOD ";
             heartbeat.FontSize = 22;
-            twoth.Children.Add(heartbeat);
+            stackLayoutHeartbeat.Children.Add(heartbeat);
 
             var one_1 = new Label();
             one_1.SetAppThemeColor(Label.TextColorProperty, Color.FromHex("#5e5e5e"), Color.FromHex("#E7E7E7"));
             one_1.Text = "- SLEEP METHOD";
             one_1.FontSize = 16;
             one_1.Margin = new Thickness(0, 5, 0, 0);
-            twoth.Children.Add(one_1);
-            stackLayout.Children.Add(twoth);
+            stackLayoutHeartbeat.Children.Add(one_1);
+            stackLayout.Children.Add(stackLayoutHeartbeat);
 
             var two_2 = new Label();
             two_2.SetAppThemeColor(Label.TextColorProperty, Color.FromHex("#5e5e5e"), Color.FromHex("#E7E7E7"));
@@ -172,10 +172,10 @@ namespace ShiftingApp
             eight_8.Text = "- Imagine that the person you are lying on is asking if you are ready to go";
             stackLayout.Children.Add(eight_8);
 
-            var NINE = new Label();
-            NINE.SetAppThemeColor(Label.TextColorProperty, Color.FromHex("#5e5e5e"), Color.FromHex("#E7E7E7"));
-            NINE.Text = "- Start to see yourself taking their hand and being led to a door. This door takes you to your DR.";
-            stackLayout.Children.Add(NINE);
+            var nine_9 = new Label();
+            nine_9.SetAppThemeColor(Label.TextColorProperty, Color.FromHex("#5e5e5e"), Color.FromHex("#E7E7E7"));
+            nine_9.Text = "- Start to see yourself taking their hand and being led to a door. This door takes you to your DR.";
+            stackLayout.Children.Add(nine_9);
 
             var ten = new Label();
             ten.SetAppThemeColor(Label.TextColorProperty, Color.FromHex("#5e5e5e"), Color.FromHex("#E7E7E7"));
